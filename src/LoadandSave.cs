@@ -17,59 +17,57 @@ public class LoadandSave : MonoBehaviour {
                 print("výběr aktivní");
                 break;
         }
-        // These cases need a trailing space in the scene name; a name without it matches none of
-        // them.
         switch (sceneName)
         {
-            case "Level 1 ":
+            case "Level 1":
                 PlayerPrefs.SetInt("postuplev1", 1);
                 break;
 
-            case "Level 2 ":
+            case "Level 2":
                 PlayerPrefs.SetInt("postuplev2", 1);
                 break;
 
-            case "Level 3 ":
+            case "Level 3":
                 PlayerPrefs.SetInt("postuplev3", 1);
                 break;
 
-            case "Level 4 ":
+            case "Level 4":
                 PlayerPrefs.SetInt("postuplev4", 1);
                 break;
 
-            case "Level 5 ":
+            case "Level 5":
                 PlayerPrefs.SetInt("postuplev5", 1);
                 break;
 
-            case "Level 6 ":
+            case "Level 6":
                 PlayerPrefs.SetInt("postuplev6", 1);
                 break;
 
-            case "Level 7 ":
+            case "Level 7":
                 PlayerPrefs.SetInt("postuplev7", 1);
                 break;
 
-            case "Level 8 ":
+            case "Level 8":
                 PlayerPrefs.SetInt("postuplev8", 1);
                 break;
 
-            case "Level 9 ":
+            case "Level 9":
                 PlayerPrefs.SetInt("postuplev9", 1);
                 break;
 
-            case "Level 10 ":
+            case "Level 10":
                 PlayerPrefs.SetInt("postuplev10", 1);
                 break;
 
-            case "Level 11 ":
+            case "Level 11":
                 PlayerPrefs.SetInt("postuplev11", 1);
                 break;
 
-            case "Level 12 ":
+            case "Level 12":
                 PlayerPrefs.SetInt("postuplev12", 1);
                 break;
 
-            case "Level 13 ":
+            case "Level 13":
                 PlayerPrefs.SetInt("postuplev13", 1);
                 break;
 
