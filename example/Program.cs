@@ -44,8 +44,7 @@ public static class Program
 
     static bool Step(string[] w)
     {
-        int n = 1;
-        if (w.Length > 1 && (w[0] == "wait" || w[0] == "hold") && int.TryParse(w[1], out n))
+        if (w.Length > 1 && (w[0] == "wait" || w[0] == "hold") && int.TryParse(w[1], out int n))
         {
             var keys = w.Skip(2).ToList();
             if (w[0] == "wait" && keys.Any() || w[0] == "hold" && !keys.Any())
