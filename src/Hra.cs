@@ -27,8 +27,12 @@ public class Hra : MonoBehaviour {
         
         else
         {
-            // Without smooth the camera is pinned to the world origin, because desiredPos stays
-            // zero.
+            // Without smooth the camera jumps straight to the target; with no target it stays at
+            // the world origin.
+            if (lookat != null)
+            {
+                desiredPos = lookat.transform.position + offset;
+            }
             transform.position = desiredPos;
         }
     }

@@ -84,6 +84,8 @@ public class rak1 : MonoBehaviour {
         bool key = Input.GetKey("space");
         if(m)
         {
+            // timeScale is reset as in pause.esc, or a paused game would leave Menu frozen.
+            Time.timeScale = 1;
             SceneManager.LoadScene("Menu");
         }
         // With no input the craft spins freely by rotation torque; with input, rotation is frozen

@@ -97,6 +97,7 @@ public class Jobs
         Assert.Contains("  let: (0.0, 0.0) playing\n", steps[1]);
         Assert.Contains("  rak: (0.0, 3.2) 11°\n  plamen: off\n", steps[2]);
         Assert.StartsWith("Menu t=0.00", steps[3]);
+        Assert.StartsWith("Menu t=0.02", Play("Level 2", "click Pauza", "hold 1 m", "wait 1")[3]);
     }
 
     [Fact]
@@ -140,6 +141,12 @@ public class Jobs
         var steps = Play("Level 2", "hold 30 space", "wait 30");
         Assert.Contains("  Main Camera: (0.0, 0.6)\n", steps[1]);
         Assert.Contains("  Main Camera: (0.0, 2.5)\n", steps[2]);
+        Engine.scenes["Level 2 bez smooth"] = () =>
+        {
+            Engine.scenes["Level 2"]();
+            GameObject.Find("Main Camera").GetComponent<Hra>().smooth = false;
+        };
+        Assert.Contains("  Main Camera: (0.0, 1.0)\n", Play("Level 2 bez smooth", "hold 30 space")[1]);
         Assert.EndsWith("quit\n", Play("Level 2", "hold 1 q")[^1]);
         Assert.EndsWith("quit\n", Play("Level 2", "hold 1 escape")[^1]);
         Assert.EndsWith("quit\n", Play("Level 2", "hold 1 touch touch touch touch")[^1]);
